@@ -1,0 +1,109 @@
+using UnityEngine;
+
+namespace UnityGUI
+{
+    /// <summary>
+    /// Text button that shows its state by changing the style's text colour rather than swapping
+    /// images.
+    /// </summary>
+    public class GuiButtonText : GuiLabelText
+    {
+        /// <summary>
+        /// Color takes components from 0 to 1, so these values are clamped when used; 0, 128, 255
+        /// comes out as cyan, not a mid blue.
+        /// </summary>
+        public Color colorNormal = new Color(255, 255, 255);
+        public Color colorMouseIn = new Color(0, 128, 255);
+        public Color colorLButton = new Color(0, 0, 255);
+        public Color colorDisable = new Color(192, 192, 192);
+
+        // ------------------------------------------------
+        public GuiButtonText(float x, float y, GUIContent content, GUIStyle style)
+            : base(x, y, content, style, Color.white)
+        {
+        }
+
+
+        // ------------------------------------------------
+        public GuiButtonText(string sText, string sTooltips, float x, float y, GUIStyle style)
+            : base(sText, sTooltips, x, y, style, Color.white)
+        {
+        }
+
+
+        // ------------------------------------------------
+        public override void OnInitialization()
+        {
+            base.OnInitialization();
+
+            // Enable and disable handlers run even while disabled, so they can restore or grey out
+            // the colour.
+            onDisable += OnButtonDisable;
+            onEnable += OnButtonEnable;
+
+            onMouseIn += OnMouseInButton;
+            onMouseOut += OnMouseOutButton;
+            onMouseLButtonDown += OnMouseLButtonDownButton;
+            onMouseLButtonUp += OnMouseLButtonUpButton;
+        }
+
+
+        // ------------------------------------------------
+        private void OnButtonDisable()
+        {
+            if (Style != null)
+                Style.normal.textColor = colorDisable;
+        }
+
+
+        // ------------------------------------------------
+        private void OnButtonEnable()
+        {
+            if (Style != null)
+                Style.normal.textColor = colorNormal;
+        }
+
+
+        // ------------------------------------------------
+        private void OnMouseInButton()
+        {
+            // While disabled, mouse events leave the disabled colour in place.
+            if (!enable) return;
+
+            if (Style != null)
+                Style.normal.textColor = colorMouseIn;
+        }
+
+
+        // ------------------------------------------------
+        private void OnMouseOutButton()
+        {
+            if (!enable) return;
+
+            if (Style != null)
+                Style.normal.textColor = colorNormal;
+        }
+
+
+        // ------------------------------------------------
+        private void OnMouseLButtonDownButton()
+        {
+            if (!enable) return;
+
+            if (Style != null)
+                Style.normal.textColor = colorLButton;
+        }
+
+
+        // ------------------------------------------------
+        private void OnMouseLButtonUpButton()
+        {
+            if (!enable) return;
+
+            // Only turns back to the hover colour if the press colour is still showing, so a
+            // release after the mouse has left keeps the normal colour.
+            if (Style != null && Style.normal.textColor == colorLButton)
+                Style.normal.textColor = colorMouseIn;
+        }
+    }
+}
