@@ -9,13 +9,12 @@ namespace UnityGUI
     public class GuiButtonText : GuiLabelText
     {
         /// <summary>
-        /// Color takes components from 0 to 1, so these values are clamped when used; 0, 128, 255
-        /// comes out as cyan, not a mid blue.
+        /// Color takes components from 0 to 1: white, mid blue, blue and grey.
         /// </summary>
-        public Color colorNormal = new Color(255, 255, 255);
-        public Color colorMouseIn = new Color(0, 128, 255);
-        public Color colorLButton = new Color(0, 0, 255);
-        public Color colorDisable = new Color(192, 192, 192);
+        public Color colorNormal = new Color(1f, 1f, 1f);
+        public Color colorMouseIn = new Color(0f, 128f / 255f, 1f);
+        public Color colorLButton = new Color(0f, 0f, 1f);
+        public Color colorDisable = new Color(192f / 255f, 192f / 255f, 192f / 255f);
 
         // ------------------------------------------------
         public GuiButtonText(float x, float y, GUIContent content, GUIStyle style)

@@ -18,10 +18,9 @@ namespace UnityGUI{
 		public int m_nPlayEnd=0;//结束区
 		private float PlayFrameTime;
 		/// <summary>
-		/// Compared against Time.time, which counts seconds, so the default of 100 means one step
-		/// per 100 seconds.
+		/// Seconds between frames, compared against Time.time.
 		/// </summary>
-		public float PlayDelay=100f;
+		public float PlayDelay=0.1f;
 
 		public GuiFrameAnimation(float x,float y):base(x, y, 0, 0, null, null)
 		{

@@ -48,9 +48,8 @@ namespace UnityGUI{
 
 				ListGUI[i].Width=ListWidth;
 				ListGUI[i].Height= LsitHeight;
-				// Offsets start at i+1, so the first cell is one cell plus gap in from the left
-				// edge.
-				ListGUI[i].Halign=new GuiVector2(0,(ListWidth+hintSpace)*(i+1));
+				// Cell i starts i cells plus gaps in from the left edge.
+				ListGUI[i].Halign=new GuiVector2(0,(ListWidth+hintSpace)*i);
 				ListGUI[i].Show=true;
 			}
 		}
