@@ -158,10 +158,10 @@ class UiSceneGameSale : GuiUiSceneBase
 		{
 			if (bSucceed)
 			{
-				// The balance grows by the table's m_Money, not m_JewelNum. Re-entering the Ok
-				// path then retries the purchase, which either deducts and closes or shows the
-				// payment screen again.
-				GameCenterEviroment.MainProfile.m_GamerData.m_JewelNum += IGamerProfile.Config.m_RechargeBuyTable.m_List[nRechargeId].m_Money;
+				// The balance grows by the row's m_JewelNum, the jewels the offer shows. Re-entering
+				// the Ok path then retries the purchase, which either deducts and closes or shows
+				// the payment screen again.
+				GameCenterEviroment.MainProfile.m_GamerData.m_JewelNum += IGamerProfile.Config.m_RechargeBuyTable.m_List[nRechargeId].m_JewelNum;
 				OnDialogReback(0, GuiExtendDialog.DialogFlag.Flag_Ok);
 			}
 			else
