@@ -153,9 +153,9 @@ class UiSceneGameStore : GuiUiSceneBase
 				// 增加钻石效果
 				LoadResource_UIPrefabs("BuyMoneyEffect.prefab");
 				
-				// Here gems grow by m_Money, and the profile is saved before the roll counter
-				// animates to the new value.
-				GameCenterEviroment.MainProfile.m_GamerData.m_JewelNum += IGamerProfile.Config.m_RechargeBuyTable.m_List[ i ].m_Money ;
+				// Here gems grow by the row's m_JewelNum, and the profile is saved before the roll
+				// counter animates to the new value.
+				GameCenterEviroment.MainProfile.m_GamerData.m_JewelNum += IGamerProfile.Config.m_RechargeBuyTable.m_List[ i ].m_JewelNum ;
 				GameCenterEviroment.MainProfile.SaveGamerProfileToServer();
 				m_ContentJewelNum.SetIntegerRollValue(GameCenterEviroment.MainProfile.m_GamerData.m_JewelNum);
 
