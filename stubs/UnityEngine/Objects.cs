@@ -11,8 +11,10 @@ namespace UnityEngine
 		public string name;
 
 		// Deferred to the end of the frame, as in Unity.
-		public static void Destroy(Object obj)			{ Engine.m_DestroyList.Add(obj);	}
-		public static void DestroyObject(Object obj)	{ Engine.m_DestroyList.Add(obj);	}
+		public static void DestroyObject(Object obj)
+		{
+			Engine.m_DestroyList.Add(obj);
+		}
 
 		// Builds a new instance of a prefab that Resources.Load gave.
 		public static Object Instantiate(Object original)
