@@ -157,7 +157,6 @@ namespace UnityEngine
 		public string	tooltip = "";
 		public Texture	image;
 
-		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
 		public GUIContent(Texture image) { this.image = image; }
