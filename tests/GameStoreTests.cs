@@ -45,7 +45,7 @@ public class GameStoreTests : GameFrames
 		Key(KeyCode.Return);
 		Assert.Equal((1000, 40), (Saved().m_GemNum, Saved().m_JewelNum));
 		Run(30);
-		Assert.Equal("1000", store.m_ContentJewelOpenNum.Text);
+		Assert.Equal(("1000", "40"), (store.m_ContentJewelOpenNum.Text, store.m_ContentJewelNum.Text));
 	}
 
 	[Fact]

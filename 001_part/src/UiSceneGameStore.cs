@@ -173,6 +173,9 @@ class UiSceneGameStore : GuiUiSceneBase
 	/// <param name="flag">是否确认</param>
 	private void GameSaleCallback(GameBaseDefine.SaleItem item, bool flag)
 	{
+		// 出售对话框可能扣除或充值了钻石, 刷新货币数
+		m_ContentJewelNum.SetIntegerRollValue(GameCenterEviroment.MainProfile.m_GamerData.m_JewelNum);
+
 		switch (item)
 		{
 			// 出售钻石
