@@ -81,6 +81,9 @@ public class GuiModuleTests : Frames
 		Vector3 point = new Vector3(115, 112);
 		Assert.Same(over, group.FindMouseOnGuiObject(ref point));
 		Assert.Equal((3f, 2f), (point.x, point.y));
+		point = new Vector3(115, 112);
+		Assert.Same(over, module.mainGroup.FindMouseOnGuiObject(ref point));
+		Assert.Equal((3f, 2f), (point.x, point.y));
 		point = new Vector3(250, 180);
 		Assert.Null(group.FindMouseOnGuiObject(ref point));
 		Assert.Equal((250f, 180f), (point.x, point.y));

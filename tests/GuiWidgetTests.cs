@@ -93,6 +93,7 @@ public class GuiWidgetTests : Frames
 		button.enable = false;
 		step();
 		Assert.Equal("normal in pressed in normal disabled ", shown);
+		Assert.Equal("button image list err!", Assert.Throws<Exception>(() => new GuiImagButton(new[] { Tex("normal") }, 0, 0, ScaleMode.ScaleToFit, true, 0)).Message);
 	}
 
 	[Fact]
@@ -100,7 +101,9 @@ public class GuiWidgetTests : Frames
 	{
 		GuiModule module = NewModule();
 		GuiFrameAnimation anim = module.RegisterFrameAnimation(new[] { Tex("f0"), Tex("f1"), Tex("f2"), Tex("f3") }, 0, 0, ScaleMode.ScaleToFit, true, 0);
+		module.RegisterGuiObject(new GuiFrameAnimation(50, 0));
 		Run();
+		Assert.Contains("Texture (0,0,20,20) f0", GUI.m_DrawList);
 		anim.Play(false);
 		Run(6);
 		Assert.Equal(3, anim.Frame);
@@ -113,6 +116,9 @@ public class GuiWidgetTests : Frames
 		string frames = "";
 		for (int i = 0; i < 4; i++) { Run(2); frames += anim.Frame; }
 		Assert.Equal("1212", frames);
+		anim.Play(true);
+		Run(2);
+		Assert.Equal(3, anim.Frame);
 	}
 
 	[Fact]

@@ -45,6 +45,7 @@ namespace UnityGUI{
 				{
 					ImageList[i]=list[i];
 				}
+				SetFrame(0);
 			}
 		}
 
@@ -60,7 +61,7 @@ namespace UnityGUI{
 
 		public void  AddFrame(int nFrame,Texture image)
 		{
-			if(nFrame<0||nFrame>=ImageList.Length)
+			if(nFrame<0||nFrame>=Frames)
 			{
 				return;
 			}
@@ -89,7 +90,7 @@ namespace UnityGUI{
 
 		public Texture GetFrame(int nFrame)
 		{
-			if (nFrame < 0 || nFrame >= ImageList.Length)
+			if (nFrame < 0 || nFrame >= Frames)
 			{
 				return null;
 			}
@@ -99,7 +100,7 @@ namespace UnityGUI{
 
 		public void SetFrame(int nFrame)
 		{
-			if (nFrame < 0 || nFrame >= ImageList.Length)
+			if (nFrame < 0 || nFrame >= Frames)
 			{
 				return;
 			}
@@ -122,6 +123,7 @@ namespace UnityGUI{
 		{
 			IsPlay=true;
 			IsLoop=isloop;
+			IsLoopRange=false;
 			PlayFrameTime=Time.time;
 		}
 

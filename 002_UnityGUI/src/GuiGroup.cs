@@ -92,9 +92,12 @@ namespace UnityGUI
 				if(null != sender)
 				{
 					// On a hit the point is left relative to the found widget, so move handlers
-					// get local coordinates.
-					position.x -= sender.drawPosition.x;
-					position.y -= sender.drawPosition.y;
+					// get local coordinates; only the group that holds the widget converts it.
+					if(sender == obj)
+					{
+						position.x -= sender.drawPosition.x;
+						position.y -= sender.drawPosition.y;
+					}
 					return sender;
 				}
 			}

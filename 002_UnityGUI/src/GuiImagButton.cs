@@ -91,9 +91,9 @@ namespace UnityGUI
         {
             if (list != null)
             {
-                // A list longer than four throws; entries are taken in the order normal, mouse-in,
+                // A list of other than four throws; entries are taken in the order normal, mouse-in,
                 // pressed, disabled.
-                if (list.Length > 4)
+                if (list.Length != 4)
                     throw new Exception("button image list err!");
                 this.imageNormal = list[0];
                 this.imageMouseIn = list[1];
