@@ -148,6 +148,9 @@ public class GuiWidgetTests : Frames
 		Assert.DoesNotContain(GUI.m_DrawList, line => line.EndsWith(" b"));
 		Click(15, 15);
 		Click(15, 15);
+		Assert.Equal(("c", false, 2), (combo.NowItem.Text, combo.isOpen, combo.m_nIndex));
+		Click(15, 15);
+		Click(15, 35);
 		Assert.Equal(("a", false), (combo.NowItem.Text, combo.isOpen));
 	}
 
@@ -225,6 +228,9 @@ public class GuiWidgetTests : Frames
 		Assert.Equal("p2f0@70 p3f0@220 p4f0@370", Textures());
 		move.LeftMove(2);
 		move.LeftMove(3);
+		Assert.Equal("p3f0@100 p4f3@250", Textures());
+		move.SetShowImg(3);
+		for (int i = 1; i <= 3; i++) { move.LeftMove(i); }
 		Assert.Equal("p3f0@100 p4f3@250", Textures());
 		move.RightMove(1);
 		Assert.Equal("p2f0@70 p3f0@220 p4f0@370", Textures());

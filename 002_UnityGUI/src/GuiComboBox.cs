@@ -45,7 +45,8 @@ namespace UnityGUI
 			if(listtext.Length < 1)
 				return;
 
-			NowItem = new GuiComboBoxItem(listtext[0], "", 0, 0, m_style, Color.white, this, 0);
+			// The header row reports -1, so it is told apart from choice 0.
+			NowItem = new GuiComboBoxItem(listtext[0], "", 0, 0, m_style, Color.white, this, -1);
 			NowItem.Width = listwidth;
 			NowItem.Height = listheight;
 			RegisterGuiObject(NowItem);
@@ -68,10 +69,11 @@ namespace UnityGUI
 		}
 		public void ItemLButtonUp(int nIndex)
 		{
-			m_nIndex = nIndex;
+			// The header row keeps the current choice.
+			if(nIndex >= 0) m_nIndex = nIndex;
 			
-			// Index 0 comes from the header row and also from choice 0; both toggle the list.
-			if(nIndex == 0)
+			// The header row (-1) and choice 0 both toggle the list.
+			if(nIndex <= 0)
 			{			
 				if(isOpen == false)
 				{
@@ -86,7 +88,8 @@ namespace UnityGUI
 					{
 						listGUI[i].Show = false;
 					}
-					// Closing through row 0 sets the text of choice 0.
+					// Closing sets the text of the current choice: choice 0, or the one kept when
+					// the header row closes the list.
 					NowItem.SetText(listGUI[m_nIndex].Text);
 				}
 				isOpen = !isOpen;

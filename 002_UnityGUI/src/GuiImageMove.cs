@@ -199,7 +199,7 @@ namespace UnityGUI
                         if (m_ShowImgFlag == MoveDirection.LeftMax)
                             m_ShowImgList[0].SetFrame(2);
                         else if (m_ShowImgFlag == MoveDirection.RightMax)
-                            m_ShowImgList[m_nShowImgCount].SetFrame(2);
+                            m_ShowImgList[m_nShowImgCount - 1].SetFrame(2);
                         else
                             m_ShowImgList[m_nHighShowImg].SetFrame(2);
                     }
@@ -212,7 +212,7 @@ namespace UnityGUI
                     if (m_ShowImgFlag == MoveDirection.LeftMax)
                         m_ShowImgList[0].SetFrame(3);
                     else if (m_ShowImgFlag == MoveDirection.RightMax)
-                        m_ShowImgList[m_nShowImgCount].SetFrame(3);
+                        m_ShowImgList[m_nShowImgCount - 1].SetFrame(3);
                     else
                         m_ShowImgList[m_nHighShowImg].SetFrame(3);
 
@@ -255,11 +255,12 @@ namespace UnityGUI
         }
 
         /// <summary>
-        /// Step 2 advances the window by one unless the row is at the left edge.
+        /// Step 2 advances the window by one unless the row is at the left edge; at the right edge
+        /// no picture follows, so a left move leaves the row as it is.
         /// </summary>
         public void LeftMove(int nIndex)
         {
-            if (m_bIsLock)
+            if (m_bIsLock || m_ShowImgFlag == MoveDirection.RightMax)
             {
                 return;
             }
@@ -308,7 +309,7 @@ namespace UnityGUI
         {
             if (bDirection == true)
             {
-                if (m_nShowImgIndex > m_MoveImgList.Length - 1)
+                if (m_nShowImgIndex >= m_MoveImgList.Length - 1)
                 {
                     return;
                 }
