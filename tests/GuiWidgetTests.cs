@@ -44,12 +44,15 @@ public class GuiWidgetTests : Frames
 	public void TextDocSplitsItsTextIntoStackedLines()
 	{
 		GuiModule module = NewSkinnedModule();
-		GuiLabelTextDoc doc = module.RegisterGuiLableTextDoc("abcdefghijklmnopqrstuvwxy", "", 10, 100, new GUIStyle(), Color.white, 10);
+		GuiLabelTextDoc doc = module.RegisterGuiLableTextDoc("abcdefghijklmnopqrstuvwxy", "", 10, 100, null, Color.white, 10);
 		Run();
 		Assert.Equal((3, 48f), (doc.LineCount, doc.Height));
 		Assert.Equal(new[] { "Label (10,68,200,16) abcdefghij", "Label (10,84,200,16) klmnopqrst", "Label (10,100,200,16) uvwxy" }, GUI.m_DrawList.Skip(1));
 		doc.SetText("abcdefghijk");
 		Assert.Equal((2, 32f), (doc.LineCount, doc.Height));
+		GuiLabelTextDoc whole = new GuiLabelTextDoc(0, 0, new GUIContent(""), new GUIStyle(), Color.white);
+		Assert.True(System.Threading.Tasks.Task.Run(() => whole.SetText("one line")).Wait(5000));
+		Assert.Equal((1, 16f), (whole.LineCount, whole.Height));
 	}
 
 	[Fact]
@@ -176,7 +179,8 @@ public class GuiWidgetTests : Frames
 		GuiModule module = NewModule();
 		GuiEdit plain = module.RegisterGuiEdit(Tex("bg", 100, 20), 0, 0, ScaleMode.ScaleToFit, true, 0, 4, false, new GUIStyle());
 		GuiEdit secret = module.RegisterGuiEdit(Tex("bg", 100, 20), 0, 30, ScaleMode.ScaleToFit, true, 0, 8, true, new GUIStyle());
-		GuiRichEdit rich = module.RegisterGuiRichEdit(Tex("bg", 100, 60), 0, 60, ScaleMode.ScaleToFit, true, 0, 0, new GUIStyle());
+		GuiRichEdit rich = new GuiRichEdit(Tex("bg", 100, 60), 0, 60, new GUIStyle());
+		module.RegisterGuiObject(rich);
 		Input.inputString = "lost";
 		Run();
 		Click(5, 5);

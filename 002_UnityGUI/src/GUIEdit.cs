@@ -8,7 +8,7 @@ namespace UnityGUI{
 		public Texture Image;
 		public string m_sText="";
 		public bool m_bIsPassword;//是否加密
-		public int m_nCharNum=0;
+		public int m_nCharNum=-1;//-1 不限字数
 		public ScaleMode scaleMode = ScaleMode.ScaleAndCrop;
 		public bool alphaBlend = true;
 		public float imageAspect;

@@ -14,7 +14,7 @@ namespace UnityGUI
         private List<GUIContent> m_DrawList = new List<GUIContent>(128);
 
         /// <summary>
-        /// Characters per drawn line; zero only when built through the content constructor.
+        /// Characters per drawn line; zero (the content constructor) keeps the text on one line.
         /// </summary>
         private int m_nLengthNum = 0; //每一行显示的字符长度
         public float m_FontHeight;
@@ -62,7 +62,7 @@ namespace UnityGUI
             while (sText.Length != 0)
             {
                 m_nLineCount++;
-                if (sText.Length > m_nLengthNum)
+                if (m_nLengthNum > 0 && sText.Length > m_nLengthNum)
                 {
                     sTmp = sText.Substring(0, m_nLengthNum);
                     sText = sText.Substring(m_nLengthNum, sText.Length - m_nLengthNum);
@@ -82,8 +82,8 @@ namespace UnityGUI
             textColor = color;
             CalcSize();
 
-            Vector2 fontSize = Style.CalcSize(Content);
-            m_FontHeight = fontSize.y;
+            // Without a style the line height is measured once one is set.
+            if (Style != null) m_FontHeight = Style.CalcSize(Content).y;
 
             // Height from CalcSize covers one line here; multiplying by the line count makes it
             // span every piece.
@@ -109,7 +109,7 @@ namespace UnityGUI
             while (sText.Length != 0)
             {
                 m_nLineCount++;
-                if (sText.Length > m_nLengthNum)
+                if (m_nLengthNum > 0 && sText.Length > m_nLengthNum)
                 {
                     sTmp = sText.Substring(0, m_nLengthNum);
                     sText = sText.Substring(m_nLengthNum, sText.Length - m_nLengthNum);
@@ -126,8 +126,7 @@ namespace UnityGUI
                 m_DrawList.Add(DrawContent);
             }
             CalcSize();
-            Vector2 fontSize = Style.CalcSize(Content);
-            m_FontHeight = fontSize.y;
+            if (Style != null) m_FontHeight = Style.CalcSize(Content).y;
 
             // Height is multiplied again after CalcSize, so this relies on CalcSize resetting
             // Height to a single line first, or the height would compound on every call.
@@ -138,6 +137,8 @@ namespace UnityGUI
         public override void SetStyle(GUISkin skin)
         {
             SetStyle(skin.label);
+            // Measures the lines again with the skin's style.
+            SetText(Text);
         }
 
 

@@ -15,7 +15,7 @@ namespace UnityGUI
 
         public float imageAspect;
 
-        public int m_nCharNum = 0;
+        public int m_nCharNum = -1;//-1 不限字数
 
         public string m_sText = "";
         //---------------------------------------

@@ -134,7 +134,8 @@ namespace UnityEngine
 			return text;
 		}
 
-		// The focused control takes this frame's typing ('\b' removes a character), cut to maxLength.
+		// The focused control takes this frame's typing ('\b' removes a character), cut to maxLength
+		// unless that is negative.
 		static string Edit(Rect position, string text, int maxLength)
 		{
 			int id = s_ControlId++;
@@ -147,7 +148,7 @@ namespace UnityEngine
 				if (ch == '\b') { text = text.Length > 0 ? text.Substring(0, text.Length - 1) : text; }
 				else { text += ch; }
 			}
-			return maxLength > 0 && text.Length > maxLength ? text.Substring(0, maxLength) : text;
+			return maxLength >= 0 && text.Length > maxLength ? text.Substring(0, maxLength) : text;
 		}
 	}
 
