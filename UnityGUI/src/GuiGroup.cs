@@ -74,9 +74,7 @@ namespace UnityGUI
 				return null;
 			}
 
-			Rect rect = drawPosition;
-			
-			if(false == rect.Contains(position))
+			if(false == drawPosition.Contains(position))
 			{
 				return null;
 			}

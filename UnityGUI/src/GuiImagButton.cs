@@ -93,7 +93,7 @@ namespace UnityGUI
             {
                 // A list of other than four throws; entries are taken in the order normal, mouse-in,
                 // pressed, disabled.
-                if (list.Length != 4)
+                if (list.Length != (int)GuiImageButtonImageIndex.Index_Count)
                     throw new Exception("button image list err!");
                 this.imageNormal = list[0];
                 this.imageMouseIn = list[1];
@@ -110,7 +110,7 @@ namespace UnityGUI
         {
             // The four state slots are allocated only while there are no frames yet, so an image
             // can be set before initialization and later sets don't reallocate.
-            if (Frames == 0) SetFrames((int)4);
+            if (Frames == 0) SetFrames((int)GuiImageButtonImageIndex.Index_Count);
             // The state's enum value is used directly as the frame index, so each image lands in
             // the slot its state later selects.
             AddFrame((int)index, image);
@@ -132,14 +132,14 @@ namespace UnityGUI
             base.OnInitialization();
             // This makes sure the four slots exist even when no image was set before the first
             // frame is selected.
-            if (Frames == 0) SetFrames((int)4);
+            if (Frames == 0) SetFrames((int)GuiImageButtonImageIndex.Index_Count);
             this.buttonStatus = GuiImageButtonImageIndex.Index_Normal;
-            onDisable += new OnEnableMessageDelegate(this.OnButtonDisable);
-            onEnable += new OnEnableMessageDelegate(this.OnButtonEnable);
-            onMouseIn += new OnMouseMessageDelegate(this.OnMouseInButton);
-            onMouseOut += new OnMouseMessageDelegate(this.OnMouseOutButton);
-            onMouseLButtonDown += new OnMouseMessageDelegate(this.OnMouseLButtonDownButton);
-            onMouseLButtonUp += new OnMouseMessageDelegate(this.OnMouseLButtonUpButton);
+            onDisable += OnButtonDisable;
+            onEnable += OnButtonEnable;
+            onMouseIn += OnMouseInButton;
+            onMouseOut += OnMouseOutButton;
+            onMouseLButtonDown += OnMouseLButtonDownButton;
+            onMouseLButtonUp += OnMouseLButtonUpButton;
         }
         /// <summary>
         /// 当Button失效时响应

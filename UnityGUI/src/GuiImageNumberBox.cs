@@ -46,13 +46,11 @@ namespace UnityGUI{
 			showNumberString =sNumberString;
 			showImageNumberCount = showNumberString.Length;
 			int converted;
-			int converttemp;
 			for(int i = 0; i < showImageNumberCount; i++)
 			{
-				converttemp=System.Convert.ToInt32(showNumberString[i]);
 				// Subtracts the code of '0', so '7' becomes index 7; any non-digit character gives
 				// an index outside the ten images.
-				converted = converttemp -48;
+				converted = showNumberString[i] - '0';
 				showImageList[i] = imageList[converted];
 			}
 			float width=0.0f;

@@ -42,10 +42,9 @@ namespace UnityGUI{
 
 			if(m_bIsPassword==true)
 			{
-				string ch="*";
 				// The field returns the edited text each pass, so it must be stored back or typing
 				// is lost.
-				m_sText=GUI.PasswordField(drawPosition,m_sText,ch[0],m_nCharNum,Style);
+				m_sText=GUI.PasswordField(drawPosition,m_sText,'*',m_nCharNum,Style);
 			}
 			else
 			{
