@@ -39,10 +39,10 @@ class UiSceneGameSale : GuiUiSceneBase
 		m_GemLessEffect.SetActive(false);
 
 		// 添加按钮的回调	
-		GuiExtendDialog curGuiDiablog = GetComponent<GuiExtendDialog>();
-		if (curGuiDiablog != null)
+		GuiExtendDialog curGuiDialog = GetComponent<GuiExtendDialog>();
+		if (curGuiDialog != null)
 		{
-			curGuiDiablog.m_OnDialogReback += OnDialogReback;
+			curGuiDialog.m_OnDialogReback += OnDialogReback;
 		}
 	}
 

@@ -50,7 +50,7 @@ class UiSceneGameStore : GuiUiSceneBase
 		if (curGuiButtonGroup != null)
 		{
 			curGuiButtonGroup.m_OnButtonSelectOk += OnButtonSelectOk;
-			curGuiButtonGroup.m_FuncSelected = 2;
+			curGuiButtonGroup.m_FuncSelected = (int)ButtonId.Id_JewelBuy50;
 		}
 
 		// 设置属性
@@ -97,10 +97,10 @@ class UiSceneGameStore : GuiUiSceneBase
 		{
 			// OpenPlayerPayMoney receives the row's m_Id, not the index; RechargePayCallback
 			// matches on that id.
-			case ButtonId.Id_JewelBuy10: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney((int)IGamerProfile.Config.m_RechargeBuyTable.m_List[(int)id].m_Id, RechargePayCallback); break;
-			case ButtonId.Id_JewelBuy20: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney((int)IGamerProfile.Config.m_RechargeBuyTable.m_List[(int)id].m_Id, RechargePayCallback); break;
-			case ButtonId.Id_JewelBuy50: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney((int)IGamerProfile.Config.m_RechargeBuyTable.m_List[(int)id].m_Id, RechargePayCallback); break;
-			case ButtonId.Id_JewelBuy100: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney((int)IGamerProfile.Config.m_RechargeBuyTable.m_List[(int)id].m_Id, RechargePayCallback); break;
+			case ButtonId.Id_JewelBuy10: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney(IGamerProfile.Config.m_RechargeBuyTable.m_List[id].m_Id, RechargePayCallback); break;
+			case ButtonId.Id_JewelBuy20: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney(IGamerProfile.Config.m_RechargeBuyTable.m_List[id].m_Id, RechargePayCallback); break;
+			case ButtonId.Id_JewelBuy50: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney(IGamerProfile.Config.m_RechargeBuyTable.m_List[id].m_Id, RechargePayCallback); break;
+			case ButtonId.Id_JewelBuy100: GameCenterEviroment.MainUiCamera.OpenPlayerPayMoney(IGamerProfile.Config.m_RechargeBuyTable.m_List[id].m_Id, RechargePayCallback); break;
 			case ButtonId.Id_MoneyBuy:	 MainUiCamera.OpenGameSaleAskDialog(GameBaseDefine.SaleItem.SaleItem_BuyMoney, GameSaleCallback, 0); break;
 			case ButtonId.Id_OpenBox:
 				// This blocks a second box opening while the current one is still animating; the
@@ -146,7 +146,7 @@ class UiSceneGameStore : GuiUiSceneBase
 		// A linear search by m_Id; the first matching row wins and the loop stops whether or not
 		// the payment succeeded. Unknown ids do nothing.
 		for ( int i = 0;i<IGamerProfile.Config.m_RechargeBuyTable.m_List.Length;++i )
-		if ((int)IGamerProfile.Config.m_RechargeBuyTable.m_List[i].m_Id == nRechargeId)
+		if (IGamerProfile.Config.m_RechargeBuyTable.m_List[i].m_Id == nRechargeId)
 		{
 			if (bSucceed)
 			{
@@ -266,8 +266,8 @@ class UiSceneGameStore : GuiUiSceneBase
 
 		// Only the last trail's end event triggers cleanup, so all trails are expected to finish
 		// together.
-		GuiPlaneAnimationPlayer curCurTrailPlayer = CurFlyTrail.GetComponent<GuiPlaneAnimationPlayer>();
-		curCurTrailPlayer.m_OnPlayEnd = OnEventOpenBoxFlyEnd;
+		GuiPlaneAnimationPlayer curTrailPlayer = CurFlyTrail.GetComponent<GuiPlaneAnimationPlayer>();
+		curTrailPlayer.m_OnPlayEnd = OnEventOpenBoxFlyEnd;
 	}
 
 	/// <summary>
@@ -279,7 +279,7 @@ class UiSceneGameStore : GuiUiSceneBase
 		// m_EquipItem.
 		for (int Index = 0; Index < m_EquipItem.Length; ++Index)
 		{
-			GameObject.DestroyObject(m_EquipItem[Index].gameObject);																	// 移除所要求的物品
+			GameObject.DestroyObject(m_EquipItem[Index]);																	// 移除所要求的物品
 		}
 
 		m_EquipItem = null;																												// 释放所构造的物品

@@ -24,7 +24,7 @@ class UiSceneRevive : GuiUiSceneBase
 		GuiExtendButtonGroup curGuiButtonGroup = GetComponent<GuiExtendButtonGroup>();
 		// The button group component is required here; without it initialization throws.
 		curGuiButtonGroup.m_OnButtonSelectOk += OnButtonSelectOk;
-		curGuiButtonGroup.m_FuncSelected = 1;
+		curGuiButtonGroup.m_FuncSelected = (int)ButtonId.Id_Revive;
 	}	
 
 	/// <summary>

@@ -84,7 +84,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform		{ get { return m_Transform;	} }
-		public GameObject gameObject	{ get { return this;		} }
 		public bool activeSelf			{ get { return m_IsActive;	} }
 
 		// False too when a parent is inactive.
